@@ -62,6 +62,26 @@ namespace QuadeRo.Integration
     		Pilot,
     		Prod
     	}
+
+    	/// <summary>
+    	/// Pin n is bit n-1, so pin 1 is the least significant bit. FOUL is the Foul bit of
+    	/// FrameValueFlags, clear of the ten pin bits it is ORed with.
+    	/// </summary>
+    	[Flags]
+    	public enum PIN
+    	{
+    		ONE = 1,
+    		TWO = 2,
+    		THREE = 4,
+    		FOUR = 8,
+    		FIVE = 16,
+    		SIX = 32,
+    		SEVEN = 64,
+    		EIGHT = 128,
+    		NINE = 256,
+    		TEN = 512,
+    		FOUL = 4096
+    	}
 	#endregion
 }
 
