@@ -166,7 +166,7 @@ namespace QuadeRo.Integration
         {
             var api3client = new HttpClient
             {
-                BaseAddress = new Uri($"{baseAddress.AbsoluteUri}/api/v3/")
+                BaseAddress = new Uri($"{baseAddress.AbsoluteUri}api/v3/")
             };
             api3client.DefaultRequestHeaders.Accept.Clear();
             api3client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
