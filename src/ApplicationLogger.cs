@@ -40,6 +40,7 @@ namespace QuadeRo.Integration
                       Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
                       "Dralenex Tenpin",
                       $"{name}.log");
+            Directory.CreateDirectory(Path.GetDirectoryName(logFileName));
             // Queued before the timer starts, so the first tick writes it.
             EnqueueMessage(new LogMessage(LogLevel.Information, "Initialising logging"));
 
@@ -65,8 +66,7 @@ namespace QuadeRo.Integration
 
         /// <summary>
         /// The lock is held while the file is open, so messages enqueued from other threads wait
-        /// until the write ends. StreamWriter throws if the Dralenex Tenpin folder does not exist,
-        /// and nothing in this class creates it.
+        /// until the write ends.
         /// </summary>
         public void FlushLogQueue()
         {

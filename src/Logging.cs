@@ -11,7 +11,8 @@ namespace QuadeRo.Integration
         public static string SOURCE = "QuadeRo: Unknown Product";
         static string LOG = "Application";
         /// <summary>
-        /// The guards compare levels with &gt;=, so this declaration order is part of the filtering
+        /// The guards compare levels with &gt;, so a level writes its own messages and those above
+        /// it, and ExceptionOnly writes neither. This declaration order is part of the filtering
         /// rule. Reordering members changes which messages are written.
         /// </summary>
         public enum LogLevel { Trace, Information, Warning, Error, ExceptionOnly }
@@ -19,19 +20,21 @@ namespace QuadeRo.Integration
 
         public static void Error(string message)
         {
-            if (LoggingLevel >= LogLevel.Error) return;
+            if (LoggingLevel > LogLevel.Error) return;
             EventLog.WriteEntry(SOURCE, message, EventLogEntryType.Error);
         }
 
         public static void Warning(string message)
         {
-            if (LoggingLevel >= LogLevel.Warning) return;
+            if (LoggingLevel > LogLevel.Warning) return;
             EventLog.WriteEntry(SOURCE, message, EventLogEntryType.Warning);
         }
 
 
         public static void Information(string message)
         {
+            if (LoggingLevel > LogLevel.Information) return;
+            EventLog.WriteEntry(SOURCE, message, EventLogEntryType.Information);
         }
 
         /// <summary>

@@ -193,9 +193,7 @@ namespace QuadeRo.Integration.League
                                     speedNode.AppendChild(BallSpeedNode(doc, 7, gameData.Value.FrameSpeed7_1, gameData.Value.FrameSpeed7_2));
                                     speedNode.AppendChild(BallSpeedNode(doc, 8, gameData.Value.FrameSpeed8_1, gameData.Value.FrameSpeed8_2));
                                     speedNode.AppendChild(BallSpeedNode(doc, 9, gameData.Value.FrameSpeed9_1, gameData.Value.FrameSpeed9_2));
-                                    // The third speed value passed for frame 10 is Frame10_3, the
-                                    // same value used for the pin data, not a FrameSpeed property.
-                                    speedNode.AppendChild(BallSpeedNode(doc, 10, gameData.Value.FrameSpeed10_1, gameData.Value.FrameSpeed10_2, gameData.Value.Frame10_3));
+                                    speedNode.AppendChild(BallSpeedNode(doc, 10, gameData.Value.FrameSpeed10_1, gameData.Value.FrameSpeed10_2, gameData.Value.FrameSpeed10_3));
 
                                     #endregion
 

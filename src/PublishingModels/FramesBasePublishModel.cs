@@ -82,10 +82,10 @@ namespace QuadeRo.Integration.PublishingModels
         [DataMember] public decimal? FrameSpeed10_2 { get; set; }
         [DataMember] public decimal? FrameSpeed10_3 { get; set; }
 
-        public string Count1_1 { get; set; }
         /// <summary>
         /// Text for each ball, using the same frame and ball numbering as the ball values.
         /// </summary>
+        [DataMember] public string Count1_1 { get; set; }
         [DataMember] public string Count1_2 { get; set; }
         [DataMember] public string Count2_1 { get; set; }
         [DataMember] public string Count2_2 { get; set; }
