@@ -67,6 +67,8 @@ namespace QuadeRo.Integration.Tests
             Assert.Equal(("X", "X"), (m1, m2));
             Scoring.ExtractFrameData(10, ten, seven, out m1, out m2);
             Assert.Equal(("X", "7"), (m1, m2));
+            Scoring.ExtractFrameData(10, ten, 0, out m1, out m2);
+            Assert.Equal(("X", "0"), (m1, m2));
 
             Scoring.ExtractFrameData(11, seven, three, out m1, out m2);
             Assert.Equal(("7", null), (m1, m2));
