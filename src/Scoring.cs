@@ -15,10 +15,10 @@ namespace QuadeRo.Integration
         {
             if (m1 == "X")
             {
-                if ((n1 == "X"))
-                    return (n3 == "X") ? (short)(30) : (short)(20 + (short.TryParse(n3, out short t) ? t : 0));
+                if (n1 == "X")
+                    return n3 == "X" ? (short)30 : (short)(20 + (short.TryParse(n3, out short t) ? t : 0));
                 else if (n2 == "/")
-                    return (20);
+                    return 20;
                 else
                     return (short)(10 + (short.TryParse(n1, out short t1) ? t1 : 0) + (short.TryParse(n2, out short t2) ? t2 : 0));
 
@@ -26,11 +26,11 @@ namespace QuadeRo.Integration
             else if (m2 == "/")
             {
                 if (n1 == "X")
-                    return ((short)(20));
+                    return 20;
                 else
-                    return ((short)(10 + (short.TryParse(n1, out short t) ? t : 0)));
+                    return (short)(10 + (short.TryParse(n1, out short t) ? t : 0));
             }
-            else return ((short)((short.TryParse(m1, out short t1) ? t1 : 0) + (short.TryParse(m2, out short t2) ? t2 : 0)));
+            else return (short)((short.TryParse(m1, out short t1) ? t1 : 0) + (short.TryParse(m2, out short t2) ? t2 : 0));
         }
 
         /// <summary>
@@ -214,7 +214,7 @@ namespace QuadeRo.Integration
                 f2pins = f2pins.Replace("s", "").Replace("e", "");
                 if (isFrameDataValid)
                 {
-                    string cf2 = (frameArray[f - 1].Replace(" ", "").Length > 1 ? frameArray[f - 1].Replace(" ", "").Substring(1, 1) : "");
+                    string cf2 = frameArray[f - 1].Replace(" ", "").Length > 1 ? frameArray[f - 1].Replace(" ", "").Substring(1, 1) : "";
                     if (cf2 == "F")
                     {
                         fbit2 = (short)PIN.FOUL;
@@ -277,7 +277,7 @@ namespace QuadeRo.Integration
             if (m3 == "X") p3 = 10;
             if (m2 == "/") { p1 = 0; p2 = 10; }
             if (m3 == "/") { p2 = 0; p3 = 10; }
-            return ((short)(p1 + p2 + p3));
+            return (short)(p1 + p2 + p3);
 
         }
 
