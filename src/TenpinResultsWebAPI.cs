@@ -18,12 +18,11 @@ namespace QuadeRo.Integration
             HttpResponseMessage response = GetAsync($"CarnivalData/TrophyEvents/{id}");
             if (response.IsSuccessStatusCode)
             {
-                var result = response.Content.ReadAsAsync<List<WebTrophyEvent>>().Result;
-                return result;
+                return response.Content.ReadAsAsync<List<WebTrophyEvent>>().Result;
             }
             else
             {
-                var result = response.Content.ReadAsAsync<object>().Result;
+                response.Content.ReadAsAsync<object>().Wait();
                 throw new ArgumentException($"Failure searching for {id}");
             }
         }
@@ -35,8 +34,7 @@ namespace QuadeRo.Integration
             HttpResponseMessage response = GetAsync($"CarnivalData/TrophyQualifiers/{id}-{slug}-{qty}");
             if (response.IsSuccessStatusCode)
             {
-                var result = response.Content.ReadAsAsync<List<WebTrophyQualifier>>().Result;
-                return result;
+                return response.Content.ReadAsAsync<List<WebTrophyQualifier>>().Result;
             }
             else
             {
@@ -120,15 +118,13 @@ namespace QuadeRo.Integration
         public static string PostAndReturnAsync(object payload, string method)
         {
             HttpResponseMessage response = WEBCLIENT.PostAsJsonAsync(method, payload).Result;
-            var result = response.Content.ReadAsStringAsync().Result;
-            return result;
+            return response.Content.ReadAsStringAsync().Result;
         }
 
         public static T PostAndReturnAsync<T>(object payload, string method)
         {
             HttpResponseMessage response = WEBCLIENT.PostAsJsonAsync(method, payload).Result;
-            T result = response.Content.ReadAsAsync<T>().Result;
-            return result;
+            return response.Content.ReadAsAsync<T>().Result;
         }
 
 
@@ -142,8 +138,7 @@ namespace QuadeRo.Integration
             {
                 throw new ArgumentNullException("APIPASS not set in TenpinResultsWebAPI");
             }
-            HttpResponseMessage response = WEBCLIENT.GetAsync($"api/{method}").Result;
-            return response;
+            return WEBCLIENT.GetAsync($"api/{method}").Result;
         }
 
         /// <summary>
@@ -153,8 +148,7 @@ namespace QuadeRo.Integration
         public static MemberValidationModel VerifyMember(string surname, string firstname, string number)
         {
             HttpResponseMessage response = WEBCLIENT.GetAsync($"api/MembershipData/Validate/{surname}-{firstname}-{number}").Result;
-            var result = response.Content.ReadAsAsync<MemberValidationModel>().Result;
-            return result;
+            return response.Content.ReadAsAsync<MemberValidationModel>().Result;
         }
 
         /// <summary>
