@@ -64,7 +64,7 @@ namespace QuadeRo.Integration.League
                 node.AppendChild( doc.CreateElement("TimeOfDay")).InnerText = TimeOfDay.ToString();
                 node.AppendChild( doc.CreateElement("LastUpdated")).InnerText = LastUpdated.ToString();
 
-                var weeks = (XmlElement)node.AppendChild( doc.CreateElement("Weeks"));
+                var weeks = node.AppendChild( doc.CreateElement("Weeks"));
                 foreach (var w in Weeks)
                 {
                     var subNode = (XmlElement)weeks.AppendChild( doc.CreateElement("Week"));
@@ -112,7 +112,7 @@ namespace QuadeRo.Integration.League
                         bowler.AppendChild(doc.CreateElement("Phone")).InnerText = b.Phone;
                         bowler.AppendChild(doc.CreateElement("Pinfall")).InnerText = b.Pinfall.ToString();
 
-                        var scoreDetails = (XmlElement) bowler.AppendChild(doc.CreateElement("ScoreDetails"));
+                        var scoreDetails = bowler.AppendChild(doc.CreateElement("ScoreDetails"));
                         foreach (var s in b.Scores)
                         {
                             var score = (XmlElement) scoreDetails.AppendChild(doc.CreateElement("Score"));
@@ -156,14 +156,14 @@ namespace QuadeRo.Integration.League
                                 {
                                     // The element name is built from the dictionary key, so key 2
                                     // gives a Game2 element.
-                                    var gamex = (XmlElement) score.AppendChild(doc.CreateElement("Game" + gameData.Key) );
+                                    var gamex = score.AppendChild(doc.CreateElement("Game" + gameData.Key) );
 
                                     // Pindication, BallSpeeds and Frames are appended in this
                                     // fixed order under each game, each holding Frame1 to Frame10
                                     // children.
-                                    var pindicationNode = (XmlElement)gamex.AppendChild( doc.CreateElement("Pindication"));
-                                    var speedNode = (XmlElement)gamex.AppendChild( doc.CreateElement("BallSpeeds"));
-                                    var framesNode = (XmlElement)gamex.AppendChild( doc.CreateElement("Frames"));
+                                    var pindicationNode = gamex.AppendChild( doc.CreateElement("Pindication"));
+                                    var speedNode = gamex.AppendChild( doc.CreateElement("BallSpeeds"));
+                                    var framesNode = gamex.AppendChild( doc.CreateElement("Frames"));
 
                                     #region Pindication
 
