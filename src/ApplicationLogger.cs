@@ -26,7 +26,7 @@ namespace QuadeRo.Integration
                       "catchall.log");
 
         private List<LogMessage> messageQueue = new List<LogMessage>();
-        private object bagLock = new object();
+        private object queueLock = new object();
         /// <summary>
         /// AutoReset keeps the timer firing every two seconds, not just once.
         /// </summary>
@@ -58,7 +58,7 @@ namespace QuadeRo.Integration
 
         private void EnqueueMessage(LogMessage message)
         {
-            lock (bagLock)
+            lock (queueLock)
             {
                 messageQueue.Add(message);
             }
@@ -70,7 +70,7 @@ namespace QuadeRo.Integration
         /// </summary>
         public void FlushLogQueue()
         {
-            lock (bagLock)
+            lock (queueLock)
             using (StreamWriter logfile = new StreamWriter(logFileName, true))
             {
                 // Written oldest first; OrderBy is stable, so messages with equal times keep their
