@@ -1,4 +1,3 @@
-using QuadeRo.Integration;
 namespace QuadeRo.Integration
 {
     /// <summary>

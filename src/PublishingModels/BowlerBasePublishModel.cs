@@ -1,4 +1,3 @@
-using QuadeRo.Integration;
 using QuadeRo.Integration.Membership;
 
 namespace QuadeRo.Integration.PublishingModels

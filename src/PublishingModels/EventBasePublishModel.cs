@@ -1,4 +1,3 @@
-using QuadeRo.Integration;
 using System;
 
 namespace QuadeRo.Integration.PublishingModels
