@@ -12,7 +12,7 @@ namespace QuadeRo.Integration
         static IntegrationConfig()
         {
             DATAPATH = $"{Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)}\\Dralenex Tenpin\\Integration";
-            CONFIGPATH = $"{DATAPATH}\\\\api.cfg";
+            CONFIGPATH = $"{DATAPATH}\\api.cfg";
             CheckAndBuildPath();
         }
 
