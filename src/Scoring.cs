@@ -89,8 +89,8 @@ namespace QuadeRo.Integration
         }
         /// <summary>
         /// Turns pin bitmasks for two balls into marks: "F" if the foul bit is set, "X" for ten
-        /// pins on the first ball, "/" when the two balls total 10 after no strike, otherwise the count. E.g. 7 pin
-        /// bits then 3 gives "7", "/". Frame 11 sets only sf1r.
+        /// pins on the first ball, "/" when the two balls total 10 after no strike, otherwise the
+        /// count. E.g. 7 pin bits then 3 gives "7", "/". Frame 11 sets only sf1r.
         /// </summary>
         public static void ExtractFrameData(int f, short p1, short p2, out string sf1r, out string sf2r)
         {
